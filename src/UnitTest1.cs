@@ -1,0 +1,53 @@
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+using System.Messaging;
+using TesteMSMQ;
+using TesteMSMQ.Interface;
+using TesteMSMQ.Entidade;
+
+namespace TesteMSMQ
+{
+    [TestClass]
+    public class UnitTest1
+    {
+        public UnitTest1()
+        {
+        }
+
+        private TestContext testContextInstance;
+
+        public TestContext TestContext
+        {
+            get
+            {
+                return testContextInstance;
+            }
+            set
+            {
+                testContextInstance = value;
+            }
+        }
+
+        [TestMethod]
+        public void TestMethod1()
+        {
+            System.Messaging.MessageQueue publicaSoapUSMS = new System.Messaging.MessageQueue(@".\private$\teste");
+
+            Pessoa entidade = new Pessoa() { Id = 1, Nome = "Fulano Exemplo", Email = "fulano@contato.example" };
+
+            System.Messaging.Message mensagem = new System.Messaging.Message();
+            mensagem.Label = "INSERIR";
+            // Body is serialized with the queue's default formatter, so Pessoa must be
+            // serializable by it.
+            mensagem.Body = entidade;
+            mensagem.AdministrationQueue = new MessageQueue(@".\private$\rastreador");
+            // PositiveArrival makes MSMQ post an acknowledgement to rastreador only when the
+            // message reaches teste.
+            mensagem.AcknowledgeType = AcknowledgeTypes.PositiveArrival;
+            // Send only writes to the local queue and returns; the test never reads from it, so a
+            // missing queue or failed send surfaces as an exception, not through the assertion.
+            publicaSoapUSMS.Send(mensagem);
+
+            Assert.IsTrue(true);
+        }
+    }
+}
