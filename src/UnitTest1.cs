@@ -49,5 +49,25 @@ namespace TesteMSMQ
 
             Assert.IsTrue(true);
         }
+
+        [TestMethod]
+        public void TestMethod2()
+        {
+            MessageQueue fila = new MessageQueue(@".\private$\teste");
+            fila.Formatter = new XmlMessageFormatter(new[] { typeof(Pessoa) });
+
+            Message mensagem = new Message();
+            mensagem.Label = "INSERIR";
+            mensagem.Body = new Pessoa() { Id = 1, Nome = "Fulano Exemplo", Email = "fulano@contato.example" };
+            fila.Send(mensagem);
+
+            Message recebida = fila.ReceiveById(mensagem.Id, System.TimeSpan.FromSeconds(10));
+            Pessoa pessoa = (Pessoa)recebida.Body;
+
+            Assert.AreEqual("INSERIR", recebida.Label);
+            Assert.AreEqual(1, pessoa.Id);
+            Assert.AreEqual("Fulano Exemplo", pessoa.Nome);
+            Assert.AreEqual("fulano@contato.example", pessoa.Email);
+        }
     }
 }

@@ -1,0 +1,6 @@
+namespace TesteMSMQ.Interface
+{
+    public interface IEntidade
+    {
+    }
+}
