@@ -46,6 +46,9 @@ namespace TesteMSMQ
             // Send only writes to the local queue and returns; the test never reads from it, so a
             // missing queue or failed send surfaces as an exception, not through the assertion.
             publicaSoapUSMS.Send(mensagem);
+            mensagem.AdministrationQueue.Dispose();
+            mensagem.Dispose();
+            publicaSoapUSMS.Dispose();
 
             Assert.IsTrue(true);
         }
@@ -68,6 +71,9 @@ namespace TesteMSMQ
             Assert.AreEqual(1, pessoa.Id);
             Assert.AreEqual("Fulano Exemplo", pessoa.Nome);
             Assert.AreEqual("fulano@contato.example", pessoa.Email);
+            recebida.Dispose();
+            mensagem.Dispose();
+            fila.Dispose();
         }
     }
 }
