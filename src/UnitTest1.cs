@@ -30,11 +30,11 @@ namespace TesteMSMQ
         [TestMethod]
         public void TestMethod1()
         {
-            System.Messaging.MessageQueue publicaSoapUSMS = new System.Messaging.MessageQueue(@".\private$\teste");
+            MessageQueue publicaSoapUSMS = new MessageQueue(@".\private$\teste");
 
             Pessoa entidade = new Pessoa() { Id = 1, Nome = "Fulano Exemplo", Email = "fulano@contato.example" };
 
-            System.Messaging.Message mensagem = new System.Messaging.Message();
+            Message mensagem = new Message();
             mensagem.Label = "INSERIR";
             // Body is serialized with the queue's default formatter, so Pessoa must be
             // serializable by it.
